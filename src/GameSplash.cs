@@ -1,0 +1,23 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class GameSplash : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        StartCoroutine(loadGameSplash());
+    }
+
+    /// <summary>
+    /// Two real seconds, ignoring timeScale, then the Menu scene.
+    /// </summary>
+    IEnumerator loadGameSplash()
+    {
+        yield return new WaitForSecondsRealtime(2);
+
+        SceneManager.LoadScene("Menu");
+    }
+}
