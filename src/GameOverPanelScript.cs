@@ -75,8 +75,8 @@ public class GameOverPanelScript : MonoBehaviour
 
             // CTime is the minutes elapsed at the last timer tick. PassedJobs was just
             // incremented, so the divisor is at least 1. For example, CTime 8, a stored average of
-            // 6 and PassedJobs 3 store 14 / 3 ≈ 4.67.
-            AvgTime = (PlayerPrefs.GetFloat(Constants.CTime, 0)+ PlayerPrefs.GetFloat(Constants.AverageTime, 0))/PassedJobs;
+            // 6 and PassedJobs 3 store (8 + 6 * 2) / 3 ≈ 6.67.
+            AvgTime = (PlayerPrefs.GetFloat(Constants.CTime, 0)+ PlayerPrefs.GetFloat(Constants.AverageTime, 0) * (PassedJobs - 1))/PassedJobs;
             PlayerPrefs.SetFloat(Constants.AverageTime, AvgTime);
 
             
