@@ -143,7 +143,7 @@ public static class Game
             else if (found is Button button)
             {
                 Image face = button.GetComponent<Image>();
-                Console.WriteLine("  [" + button.gameObject.name + "]" + (button.interactable ? "" : " (locked)") + (face == null ? "" : " " + face.sprite.name));
+                Console.WriteLine("  [" + button.gameObject.name + "]" + (button.interactable ? "" : " (locked)") + (face?.sprite == null ? "" : " " + face.sprite.name));
             }
             else if (found is Image image && image.GetComponent<Button>() == null)
             {
