@@ -17,6 +17,7 @@ public class CollisionScript : MonoBehaviour
 
     private Ads myAds;
     private GameObject myAdsObject;
+    private bool crashed;
 
 
     // Start is called before the first frame update
@@ -48,12 +49,13 @@ public class CollisionScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Any collision with an object tagged DObjects fails the job.
+    /// The first collision with an object tagged DObjects fails the job; later ones change nothing.
     /// </summary>
     void OnCollisionEnter(Collision other)
     {
-        if (other.gameObject.CompareTag("DObjects"))
+        if (other.gameObject.CompareTag("DObjects") && !crashed)
         {
+            crashed = true;
             // A LevelState of 0 makes the GameOver scene show the fail panel and count a failed
             // job.
             PlayerPrefs.SetInt(Constants.LevelState, 0);
