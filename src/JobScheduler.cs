@@ -43,19 +43,19 @@ public class JobScheduler : MonoBehaviour
         // Clears the previous selection so no job starts selected.
         PlayerPrefs.SetString(Constants.Job, Constants.NA);
 
-        int a = 0;
+        int jobNo = 0;
 
-        int b = 3;
+        int maxLevel = 3;
 
-        // The integer Random.Range excludes its max. With b capped at 20, job 0 gets level 1–2,
-        // job 18 gets 19, and job 19 gets 20 (min equals max).
-        while (a<20)
+        // The integer Random.Range excludes its max. With maxLevel capped at 20, job 0 gets level
+        // 1–2, job 18 gets 19, and job 19 gets 20 (min equals max).
+        while (jobNo<20)
         {
-            if (b >20)
+            if (maxLevel >20)
             {
-                b = 20;
+                maxLevel = 20;
             }
-            int level = Random.Range(1 + a, b);
+            int level = Random.Range(1 + jobNo, maxLevel);
             typeNo = Random.Range(0, JobTitle.Length);
             JobTitleText.text = JobTitle[typeNo];
             // A base of 50 at level 3 pays 50 * 3 * 10 = 1500.
@@ -77,7 +77,7 @@ public class JobScheduler : MonoBehaviour
 
             GameObject NewJob = Instantiate(JobPrefab, transform);
 
-            NewJob.name = "Job " + a;
+            NewJob.name = "Job " + jobNo;
             
             if (levels[PlayerRank] < level)
             {
@@ -86,8 +86,8 @@ public class JobScheduler : MonoBehaviour
             }
             NewJob.SetActive(true);
             
-            a++;
-            b++;
+            jobNo++;
+            maxLevel++;
         }
     }
 
