@@ -8,13 +8,13 @@ public class GameSplash : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        StartCoroutine(loadGameSplash());
+        StartCoroutine(loadMenu());
     }
 
     /// <summary>
     /// Two real seconds, ignoring timeScale, then the Menu scene.
     /// </summary>
-    IEnumerator loadGameSplash()
+    IEnumerator loadMenu()
     {
         yield return new WaitForSecondsRealtime(2);
 
