@@ -42,19 +42,19 @@ public class JobSelectScript : MonoBehaviour
 
         // Parse throws on non-numeric text. Both values come from JobScheduler's ToString, so they
         // use the same culture.
-        JobEarn = int.Parse(JobEarning.text.ToString());
+        JobEarn = int.Parse(JobEarning.text);
 
-        JobDist = float.Parse(JobDistance.text.ToString());
+        JobDist = float.Parse(JobDistance.text);
 
         PlayerPrefs.SetString(Constants.Job, this.gameObject.name);
-        PlayerPrefs.SetString(Constants.Type, type.text.ToString());
+        PlayerPrefs.SetString(Constants.Type, type.text);
         PlayerPrefs.SetInt(Constants.JobEarning, JobEarn);
         PlayerPrefs.SetFloat(Constants.JobDistance, JobDist);
 
         Debug.Log("Job:" + this.gameObject.name);
-        Debug.Log("Type:" + type.text.ToString());
-        Debug.Log("Earning:"+ JobEarning.text.ToString());
-        Debug.Log("Distance:"+ JobDistance.text.ToString());
+        Debug.Log("Type:" + type.text);
+        Debug.Log("Earning:"+ JobEarning.text);
+        Debug.Log("Distance:"+ JobDistance.text);
 
         this.gameObject.GetComponent<Image>().sprite = Selected;
 
