@@ -280,7 +280,7 @@ public class ParkingScript : MonoBehaviour
             // A timeout reaches GameOver without setting LevelState.
             if (minutes < 0)
             {
-                StartCoroutine(LoadGameOver()); ;
+                StartCoroutine(LoadGameOver());
             }
         }
     }

@@ -8,12 +8,10 @@ public class RotateCam : MonoBehaviour {
     public float speed = 5f;
     void Start() {
         // Initialize the player's target
-        GameObject player = GameObject.FindWithTag("Player");
-        target = player;
+        target = GameObject.FindWithTag("Player");
 
         // Have the camera look at the player
-        var v = target.transform;
-        transform.LookAt(v);
+        transform.LookAt(target.transform);
     }
 
     /// <summary>
